@@ -151,7 +151,7 @@ public class GirlListScript {
         Counter.re_calculation_pps();
         Counter.set_pps_image();
 
-        dornetroUnityPlugin.sendGoogleAnalyticsEvent("GirlListScript","scoutGirl",list_name[scouting_girl]);
+        dornetroUnityPlugin.sendGoogleAnalyticsEvent("GirlListScript","scoutGirl",list_name[girl_number]);
         ChangeGirl(girl_number);
     }
 

@@ -54,6 +54,7 @@ public class ItemListScript
 		if(Utils.is_black_out()){ return; }
 		
 		set_item_buyable();
+		background_animation();
 		
 		FaceAnimation.face_number_e = 1;
 		FaceAnimation.face_number_f = 1;
