@@ -40,7 +40,6 @@ namespace UnityEngine {
 		public readonly Transform transform;
 		public bool activeSelf { get; private set; }
 
-		public GameObject() : this("New Game Object"){}
 		public GameObject(string name) : this(name, false){ scene.Add(this); }
 		internal GameObject(string name, bool from_scene){
 			this.name = name;
