@@ -40,6 +40,15 @@ public class JobTests {
 		string status = host.run("wait 2");
 		Assert.Equal(100ul, Game.Number(status, "pps"));
 		Assert.InRange(Game.Number(status, "total") - before, 290ul, 320ul);
+		// on a device whose locale writes a decimal comma, a second is still a second
+		System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+		System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+		try{
+			before = Game.Number(status, "total");
+			Assert.InRange(Game.Number(host.run("wait 1"), "total") - before, 190ul, 220ul);
+		}finally{
+			System.Globalization.CultureInfo.CurrentCulture = culture;
+		}
 	}
 
 	[Fact]

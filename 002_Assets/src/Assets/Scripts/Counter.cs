@@ -221,7 +221,7 @@ public class Counter {
         }else if(ms<100){
             ms_text = "0";
         }
-        return double.Parse(time + "." + ms_text + ms);
+        return double.Parse(time + "." + ms_text + ms, System.Globalization.CultureInfo.InvariantCulture);
     }
     
     /*
