@@ -49,7 +49,7 @@ public static class NGUITools {
 	}
 }
 
-public static class NGUIJson3 {
+public static class NGUIJson {
 	// the atlas text is not in the source: a null asset leaves the atlas as it is
 	public static void LoadSpriteData(UIAtlas atlas, TextAsset asset){}
 }

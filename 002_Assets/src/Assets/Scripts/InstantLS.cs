@@ -27,7 +27,7 @@ public class InstantLS {
 		LS_Layout.AddComponent<UIAtlas>();
 		LS_Atlas = LS_Layout.GetComponent<UIAtlas>();
 		LS_Atlas.spriteMaterial	= Resources.Load("InstantLS/Image/LS_texture_material") as Material;
-		NGUIJson3.LoadSpriteData(LS_Atlas, Resources.Load("InstantLS/Image/LS_texture_text") as TextAsset);
+		NGUIJson.LoadSpriteData(LS_Atlas, Resources.Load("InstantLS/Image/LS_texture_text") as TextAsset);
 	}
 
 	public static void Loop () {
