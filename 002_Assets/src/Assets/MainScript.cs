@@ -61,9 +61,9 @@ public class MainScript : MonoBehaviour {
 		DailyScript.antiResetOpenLevel = PlayerPrefs.GetInt("antiResetOpenLevel", 1);
 
 		if(Counter.befor_time < 100){ Counter.befor_time = Counter.get_unix_microtime(); }
-		double tmpReceivedMultipleGirlMake = Counter.get_unix_microtime();
-		if(Counter.befor_time < tmpReceivedMultipleGirlMake - GirlListScript.get_auto_time_by_girls()){
-			Counter.befor_time = tmpReceivedMultipleGirlMake - GirlListScript.get_auto_time_by_girls();
+		double now_time = Counter.get_unix_microtime();
+		if(Counter.befor_time < now_time - GirlListScript.get_auto_time_by_girls()){
+			Counter.befor_time = now_time - GirlListScript.get_auto_time_by_girls();
 		}
 		Counter.re_calculation_pps();
 		if(Counter.pps == 0 && Counter.total_point == 0){ Counter.total_point = 0; }

@@ -75,11 +75,11 @@ public class InstantLS {
 		int readSize;
 		readSize = mSr.Read(css, 0, 256);
 
-		string bannerNumClap	= "0";
+		string bannerNumNow	= "0";
 		while (readSize > 0) {
 			string str = new string(css, 0, readSize);
 			if (str != string.Empty) {
-				bannerNumClap	= str;
+				bannerNumNow	= str;
 			}
 
 			readSize = mSr.Read(css, 0, 256);
@@ -89,7 +89,7 @@ public class InstantLS {
 		res.Close();
 
 		//# 前回のバナー番号と今回のバナー番号が同じだったら終了
-		if (bannerNumClap == bannerNumPrefPrevOld) {
+		if (bannerNumNow == bannerNumPrefPrevOld) {
 			return;
 		}
 		
@@ -126,10 +126,10 @@ public class InstantLS {
 		peke.MakePixelPerfect();
 		peke.transform.localPosition	= new Vector3(309f, 343f, 0f);
 		
-		dornetroUnityPlugin.setWebview(5, "http://ads.example/appStartRectangle/?banner=" + Uri.EscapeDataString(bannerNumClap), Screen.width/2 - dornetroUnityPlugin.getRatioCalculatedSize(320), Screen.height / 2 - dornetroUnityPlugin.getRatioCalculatedSize(306), dornetroUnityPlugin.getRatioCalculatedSize(640), dornetroUnityPlugin.getRatioCalculatedSize(622), 0, 896, 0, 0);
+		dornetroUnityPlugin.setWebview(5, "http://ads.example/appStartRectangle/?banner=" + Uri.EscapeDataString(bannerNumNow), Screen.width/2 - dornetroUnityPlugin.getRatioCalculatedSize(320), Screen.height / 2 - dornetroUnityPlugin.getRatioCalculatedSize(306), dornetroUnityPlugin.getRatioCalculatedSize(640), dornetroUnityPlugin.getRatioCalculatedSize(622), 0, 896, 0, 0);
 
 		//# 今回のバナー番号をPlayerPrefsに保存
-		PlayerPrefs.SetString("LS_appStartRectangle", bannerNumClap);
+		PlayerPrefs.SetString("LS_appStartRectangle", bannerNumNow);
 
 		//# クリックイベントを設定
 		InstantLSClickEvent.SetClickEvent(peke.gameObject, delegate(){
