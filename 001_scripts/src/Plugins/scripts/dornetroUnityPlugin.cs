@@ -99,8 +99,8 @@ public class dornetroUnityPlugin : MonoBehaviour {
 
 	private static void setScreenScaleToFitWidth() {
 		if(screenScale == -1f) {
-			float widthRatio = (float)Screen.width / BASE_WIDTH;
-			float heightRatio = (float)Screen.height / BASE_HEIGHT;
+			float widthRatio = Screen.width / BASE_WIDTH;
+			float heightRatio = Screen.height / BASE_HEIGHT;
 			if(widthRatio > heightRatio){
 				screenScale = heightRatio;
 			}

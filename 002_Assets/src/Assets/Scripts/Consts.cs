@@ -42,20 +42,16 @@ public class Consts
 			}
 		}
 		
-		int speaker_num2 = 7;
-		int girl_num2 = 16;
-		int dialog_num2 = 5;
-		
-		speaker_list = new int[speaker_num2][][];
-		for( int n_speaker2 = 0 ; n_speaker2 < speaker_num2 ; ++n_speaker2 )
+		speaker_list = new int[speaker_num][][];
+		for( int n_speaker = 0 ; n_speaker < speaker_num ; ++n_speaker )
 		{
-			speaker_list[n_speaker2] = new int[girl_num2][];
-			for( int n_girl2 = 0 ; n_girl2 < girl_num2 ; ++n_girl2 )
+			speaker_list[n_speaker] = new int[girl_num][];
+			for( int n_girl = 0 ; n_girl < girl_num ; ++n_girl )
 			{
-				speaker_list[n_speaker2][n_girl2] = new int[dialog_num2];
-				for( int n_dialog2 = 0 ; n_dialog2 < dialog_num2 ; ++n_dialog2 )
+				speaker_list[n_speaker][n_girl] = new int[dialog_num];
+				for( int n_dialog = 0 ; n_dialog < dialog_num ; ++n_dialog )
 				{
-					speaker_list[n_speaker2][n_girl2][n_dialog2] = 0;
+					speaker_list[n_speaker][n_girl][n_dialog] = 0;
 				}
 			}
 		}

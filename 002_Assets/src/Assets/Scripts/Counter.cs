@@ -21,10 +21,10 @@ public class Counter {
             return;
         }
         if(pps > 5000){ //都合上、5000を越えないと正確な計算が出ない
-            ulong increse_total_point = (ulong)((float)pps * delta_time);
+            ulong increse_total_point = (ulong)(pps * delta_time);
             total_point += increse_total_point;
         }else{
-            double increse_mini_point = (double)pps * (double)delta_time;
+            double increse_mini_point = (double)pps * delta_time;
             total_point += (ulong)increse_mini_point;
             float @decimal = (float)increse_mini_point % 1;
             mini_point += @decimal;
@@ -49,7 +49,6 @@ public class Counter {
     public static void re_calculation_pps(){
         ulong pps_before = 0;
         ulong item_pps = 0;
-        ulong pps_after = pps;
         //効果計算
         for(int i=1;i<=Setting.ITEM_EFFECTIVE.Length-1;i++){
             // 無視してよい場合
@@ -66,7 +65,7 @@ public class Counter {
                     break;
                 }
                 
-                ulong tmp = Setting.ITEM_EFFECTIVE[i] * (ulong)System.Math.Pow(10,(double)(j-1));
+                ulong tmp = Setting.ITEM_EFFECTIVE[i] * (ulong)System.Math.Pow(10,j-1);
                 if(j == number){
                     item_pps += tmp * modula;
                 }else{
@@ -83,7 +82,7 @@ public class Counter {
         if(pps_before < 9999999999999999999){
             for(int i = 1; i <= Setting.GIRL_EFFECTIVE_PPS.Length - 1; i++){
                 if(GirlListScript.girls_scouted_flag[i]){
-                    pps_before += item_pps * (ulong)Setting.GIRL_EFFECTIVE_PPS[i] / 100;
+                    pps_before += item_pps * Setting.GIRL_EFFECTIVE_PPS[i] / 100;
                     if(pps_before > 9999999999999999999){
                         pps_before = 9999999999999999999;
                         break;

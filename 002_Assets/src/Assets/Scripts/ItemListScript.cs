@@ -152,8 +152,7 @@ public class ItemListScript
 		int item_level_minor = (int)Counter.item_lv[number] % 100;
 		
 		// ベースコストからLv100ごとに10倍計算
-		ulong calculated_real_cost = Setting.ITEM_BASE_COST[number] * (ulong)System.Math.Pow(10, item_level_up);
-		item_real_cost[number] = (ulong)(calculated_real_cost);
+		item_real_cost[number] = Setting.ITEM_BASE_COST[number] * (ulong)System.Math.Pow(10, item_level_up);
 		if(item_real_cost[number] >= 99999999999999999ul){ item_real_cost[number] = 99999999999999999ul; }
 		
 		// レベルアップ計算
@@ -324,7 +323,7 @@ public class ItemListScript
 		Utils.play_se_from_asset("voice_f", "Sound/Voice/moemoe_f");
 
 		// レベルアップ
-		Counter.item_lv[item_number] = (ulong)(Counter.item_lv[item_number] + 1);
+		Counter.item_lv[item_number] = Counter.item_lv[item_number] + 1;
 		if(Counter.item_lv[item_number] >= 999){ Counter.item_lv[item_number] = 999; }
 
 		// iosでたまに超高レベルになる不正プレーヤー対策
