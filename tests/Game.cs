@@ -18,7 +18,7 @@ public static class Game {
 	// a new scene and the statics that a new process holds, then the host's first second
 	public static Host Start(){
 		GameObject.scene.Clear();
-		MainScript.scene_mode = 1;
+		MainScript.scene_mode = Consts.SCENEMODE_TOP;
 		Utils.black_outing = false;
 		GirlListScript.girls_scouted_flag = new bool[]{false,true,false,false,false,false,false,false,false,false,false,false,false,false,false,false};
 		GirlListScript.girl_list = new GameObject[2];

@@ -6,7 +6,7 @@ public class MainScript : MonoBehaviour {
 
 	public static string APP_ID = "30077"; //素のもの
 
-	public static int scene_mode = 1; //1:TOP, 2:item, 3:girl, 4:ダイヤ交換, 5:日替わり
+	public static int scene_mode = Consts.SCENEMODE_TOP; //1:TOP, 2:item, 3:girl, 4:ダイヤ交換, 5:日替わり
 
 	public GameObject[] Layouts;
 	public static GameObject[] LayoutsRef;
@@ -66,7 +66,7 @@ public class MainScript : MonoBehaviour {
 			Counter.befor_time = now_time - GirlListScript.get_auto_time_by_girls();
 		}
 		Counter.re_calculation_pps();
-		if(Counter.pps == 0 && Counter.total_point == 0){ Counter.total_point = 0; }
+		if(Counter.pps == 0 && Counter.total_point == 0){ Counter.total_point = Setting.INITIAL_POINT; }
 		Counter.set_total_counter_image();
 		Counter.set_pps_image();
 
@@ -108,7 +108,7 @@ public class MainScript : MonoBehaviour {
 				int tmpHyoukaNeverView = PlayerPrefs.GetInt("hyouka_never_view", 0);
 				if(tmpHyoukaNeverView == 0){
 					LayoutsRef[0].SetActive(false);
-					MainScript.scene_mode = 6;
+					MainScript.scene_mode = Consts.SCENEMODE_HYOUKA;
 					subLayoutsRef[8].SetActive(true);
 				}
 			}
@@ -123,19 +123,19 @@ public class MainScript : MonoBehaviour {
 			return;
 		}
 		switch(scene_mode){
-		case 1:
+		case Consts.SCENEMODE_TOP:
 			TopScript.Loop();
 			break;
-		case 2:
+		case Consts.SCENEMODE_ITEM_LIST:
 			ItemListScript.Loop();
 			break;
-		case 3:
+		case Consts.SCENEMODE_GIRL_LIST:
 			GirlListScript.Loop();
 			break;
-		case 4:
+		case Consts.SCENEMODE_RESET_ITEM:
 			ResetItemScript.Loop();
 			break;
-		case 5:
+		case Consts.SCENEMODE_DAILY:
 			DailyScript.Loop();
 			break;
 		default:
@@ -143,11 +143,11 @@ public class MainScript : MonoBehaviour {
 		}
 	}
 
-	public void ChangeSceneToTop(){ ChangeSceneScript(1,true); }
-	public void ChangeSceneToItemList(){ ChangeSceneScript(2,true); }
-	public void ChangeSceneToGirlList(){ ChangeSceneScript(3,true); }
-	public void ChangeSceneToResetItem(){ ChangeSceneScript(4,true); }
-	public void ChangeSceneToDaily(){ ChangeSceneScript(5,true); }
+	public void ChangeSceneToTop(){ ChangeSceneScript(Consts.SCENEMODE_TOP,true); }
+	public void ChangeSceneToItemList(){ ChangeSceneScript(Consts.SCENEMODE_ITEM_LIST,true); }
+	public void ChangeSceneToGirlList(){ ChangeSceneScript(Consts.SCENEMODE_GIRL_LIST,true); }
+	public void ChangeSceneToResetItem(){ ChangeSceneScript(Consts.SCENEMODE_RESET_ITEM,true); }
+	public void ChangeSceneToDaily(){ ChangeSceneScript(Consts.SCENEMODE_DAILY,true); }
 	public static void ChangeSceneScript(int sceneId){ ChangeSceneScript(sceneId, false); }
 	public static void ChangeSceneScript(int sceneId, bool black_out_flag){
 		if(scene_mode == sceneId){ return; }
@@ -326,7 +326,7 @@ public class MainScript : MonoBehaviour {
 }
 
 public class ResetItemScript {
-	public static int scene_id = 4;
+	public static int scene_id = Consts.SCENEMODE_RESET_ITEM;
 	public static ulong reset_money = 0;
 
 	public static GameObject[] item_list = new GameObject[2];
@@ -335,7 +335,7 @@ public class ResetItemScript {
 		if(MainScript.script_inited[scene_id] == false){ Initialize(); }
 		
 		if(Input.GetKeyUp(KeyCode.Escape)){
-			MainScript.ChangeSceneScript(1,true);
+			MainScript.ChangeSceneScript(Consts.SCENEMODE_TOP,true);
 			return;
 		}
 		

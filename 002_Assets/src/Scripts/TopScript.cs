@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class TopScript {
-	public static int scene_id = 1;
+	public static int scene_id = Consts.SCENEMODE_TOP;
 	public static int animation_step = 0;
 	public static bool next_animation_flag = false;
 	public static float animation_time = 0.0f;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class DailyScript
 {
-    public static int scene_id = 5;
+    public static int scene_id = Consts.SCENEMODE_DAILY;
     public static int page = 1;
     public static int openLevel = 1;
     public static int antiResetOpenLevel = 1;
@@ -20,7 +20,7 @@ public class DailyScript
         }
         
         if (Input.GetKeyUp(KeyCode.Escape)){
-            MainScript.ChangeSceneScript(1, true);
+            MainScript.ChangeSceneScript(Consts.SCENEMODE_TOP, true);
             return;
         }
         if (Utils.is_black_out()){

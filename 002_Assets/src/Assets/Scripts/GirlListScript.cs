@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class GirlListScript {
 	
-	public static int scene_id = 3;
+	public static int scene_id = Consts.SCENEMODE_GIRL_LIST;
 	public static bool[] girls_scouted_flag = new bool[]{false,true,false,false,false,false,false,false,false,false,false,false,false,false,false,false};
 	public static int money = 0;
 	public static int scouting_girl = 1;
@@ -38,7 +38,7 @@ public class GirlListScript {
         }
         
         if (Input.GetKeyUp(KeyCode.Escape)){
-            MainScript.ChangeSceneScript(1, true);
+            MainScript.ChangeSceneScript(Consts.SCENEMODE_TOP, true);
             return;
         }
         if (Utils.is_black_out()){
@@ -127,7 +127,7 @@ public class GirlListScript {
             return;
         }
         MainScript.girl_number = girl_number;
-        MainScript.ChangeSceneScript(1,true);
+        MainScript.ChangeSceneScript(Consts.SCENEMODE_TOP,true);
         PlayerPrefs.SetInt("selected_girl", girl_number);
     }
 

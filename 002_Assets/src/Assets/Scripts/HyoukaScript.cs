@@ -16,6 +16,6 @@ public class HyoukaScript
 
 	public static void OnclickAfter()
 	{
-        MainScript.ChangeSceneScript(1);
+        MainScript.ChangeSceneScript(Consts.SCENEMODE_TOP);
 	}
 }

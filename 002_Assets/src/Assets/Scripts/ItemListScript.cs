@@ -5,7 +5,7 @@ public class ItemListScript
 	/**
 	  * シーン
 	  */
-	public static int scene_id = 2;
+	public static int scene_id = Consts.SCENEMODE_ITEM_LIST;
 
 	/**
 	  * アイテムリスト
@@ -47,7 +47,7 @@ public class ItemListScript
 		// 戻るキーで前の画面へ
 		if(Input.GetKeyUp(KeyCode.Escape))
 		{
-			MainScript.ChangeSceneScript(1, true);
+			MainScript.ChangeSceneScript(Consts.SCENEMODE_TOP, true);
 			return;
 		}
 		
@@ -159,7 +159,7 @@ public class ItemListScript
 		for(int i = 1; i <= item_level_minor; i++)
 		{
 			// 15%増す
-			item_real_cost[number] += (item_real_cost[number] * 15 / 100);
+			item_real_cost[number] += (item_real_cost[number] * Setting.ITEM_COST_UP_INDEX / 100);
 			if(item_real_cost[number] >= 99999999999999999ul){ item_real_cost[number] = 99999999999999999ul; break; }
 		}
 
