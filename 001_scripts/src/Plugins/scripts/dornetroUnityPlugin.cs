@@ -174,7 +174,7 @@ public class dornetroUnityPlugin : MonoBehaviour {
 		return plugin.CallStatic<string>("getWebviewCallback");
 	}
 
-	// Webview enabled.
+	// Webview ended.
 
 
 	// iMobile Ad.
