@@ -239,6 +239,8 @@ public class JobTests {
 		Game.NewPrefs();
 		PlayerPrefs.SetInt("item_level_1", 10);
 		PlayerPrefs.SetInt("girls_scouted_2", 1);
+		PlayerPrefs.SetString("reset_money", "5000");
+		PlayerPrefs.SetInt("antiResetOpenLevel", 2);
 		Host host = Game.Start();
 		ulong total = Game.Number(host.status(), "total");
 		ulong after = Game.Number(host.run("Debug_1000000"), "total");
@@ -256,6 +258,13 @@ public class JobTests {
 		Assert.Equal(0ul, Game.Number(status, "total"));
 		Assert.False(GirlListScript.girls_scouted_flag[2]);
 		Assert.Equal(0, PlayerPrefs.GetInt("girls_scouted_2", 0));
+		// the reset money and the diary level are gone in this start too
+		host.run("ChangeSceneToDaily");
+		Assert.Equal("diary_1", Game.Sprite(host, "diary_body"));
+		host.run("ChangeSceneToResetItem");
+		host.run("Reset_ResetButton");
+		host.run("Reset_ResetButtonOK");
+		Assert.Equal("0", PlayerPrefs.GetString("reset_money", ""));
 	}
 
 	[Fact]

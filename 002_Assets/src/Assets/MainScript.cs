@@ -315,7 +315,9 @@ public class MainScript : MonoBehaviour {
 		GirlListScript.girls_scouted_flag = new bool[]{false,true,false,false,false,false,false,false,false,false,false,false,false,false,false,false};
 		ResetItemScript.AllReset();
 		PlayerPrefs.DeleteKey ("reset_money");
+		ResetItemScript.reset_money = 0;
 		PlayerPrefs.DeleteKey ("antiResetOpenLevel");
+		DailyScript.antiResetOpenLevel = 1;
 		for(int i=1; i<=Setting.RESET_ITEM_EFFECTIVE.Length-1; i++){
 			PlayerPrefs.DeleteKey ("reset_item_"+i);
 		}
