@@ -10,6 +10,15 @@ using System.Reflection;
 namespace UnityEngine {
 	public class Object {
 		public string name;
+		internal bool destroyed;
+
+		// as in Unity, a destroyed object equals null
+		public static bool operator ==(Object x, Object y){
+			return ReferenceEquals(x, y) || ((ReferenceEquals(x, null) || x.destroyed) && (ReferenceEquals(y, null) || y.destroyed));
+		}
+		public static bool operator !=(Object x, Object y){ return !(x == y); }
+		public override bool Equals(object other){ return base.Equals(other); }
+		public override int GetHashCode(){ return base.GetHashCode(); }
 
 		// the copy holds the original's components and children
 		public static Object Instantiate(Object original){
@@ -108,6 +117,7 @@ namespace UnityEngine {
 
 		internal void remove_from_scene(){
 			scene.Remove(this);
+			destroyed = true;
 			foreach(Transform child in transform.children){
 				child.gameObject.remove_from_scene();
 			}

@@ -305,6 +305,13 @@ public class JobTests {
 		button.width = 100;
 		button.height = 40;
 		int taps = 0;
+		// set again and again, on this button and on buttons destroyed since: the slots are used again
+		for(int i = 0; i < LS_ClickEventReceiver.maxEventCount; i++){
+			InstantLSClickEvent.SetClickEvent(button, delegate(){ taps--; });
+			UISprite gone = NGUITools.AddSprite(GameObject.Find("Layout_LS"), null, "gone");
+			InstantLSClickEvent.SetClickEvent(gone, delegate(){});
+			UnityEngine.Object.Destroy(gone.gameObject);
+		}
 		InstantLSClickEvent.SetClickEvent(button, delegate(){ taps++; });
 		host.run("tap test_button");
 		Assert.Equal(1, taps);

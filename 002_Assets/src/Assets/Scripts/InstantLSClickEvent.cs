@@ -40,7 +40,7 @@ public class InstantLSClickEvent {
 		int eventId	= -1;
 		int i;
 		for (i=0; i<LS_ClickEventReceiver.maxEventCount; i++) {
-			if (LS_ClickEventReceiver.events.ContainsKey(i) == false) {
+			if (LS_ClickEventReceiver.events.ContainsKey(i) == false || LS_ClickEventReceiver.objects[i] == null || LS_ClickEventReceiver.objects[i].GetComponent<UIButtonMessage>().functionName != "event" + i) {
 				eventId		= i;
 				break;
 			}
@@ -52,6 +52,7 @@ public class InstantLSClickEvent {
 		}
 		
 		LS_ClickEventReceiver.events[eventId] = e;
+		LS_ClickEventReceiver.objects[eventId] = obj;
 		if (obj.GetComponent<BoxCollider>() == null)	NGUITools.AddWidgetCollider(obj);
 		if (obj.GetComponent<UIButtonMessage>() == null)	obj.AddComponent<UIButtonMessage>();
 		obj.GetComponent<UIButtonMessage>().target	= InstantLSClickEvent.GO;

@@ -5,6 +5,7 @@ using System;
 public class LS_ClickEventReceiver : MonoBehaviour {
 	public static int maxEventCount = 100;
 	public static Dictionary<int, Action> events = new Dictionary<int, Action>();
+	public static Dictionary<int, GameObject> objects = new Dictionary<int, GameObject>();		//# イベントを設定したオブジェクト : 破棄されたか別のイベントに変わったら空き
 
 	public void event0 () {			events[0].Invoke();			}
 	public void event1 () {			events[1].Invoke();			}
