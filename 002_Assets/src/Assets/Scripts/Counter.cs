@@ -209,9 +209,9 @@ public class Counter {
      unix時間をミリ秒単位で取得する
     */
     public static double get_unix_microtime(){
-        System.DateTime now = System.DateTime.Now;
+        System.DateTime now = System.DateTime.UtcNow;
         System.DateTime baseDateTime = new System.DateTime(1970,1,1,8,0,0,System.DateTimeKind.Utc);
-        int time = (int)(System.DateTime.UtcNow - baseDateTime).TotalSeconds;
+        int time = (int)(now - baseDateTime).TotalSeconds;
         
         int ms = now.Millisecond;
         string ms_text = string.Empty;
