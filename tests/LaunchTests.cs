@@ -13,11 +13,17 @@ public class LaunchTests : IDisposable {
 	string prefs = Path.Combine(Path.GetTempPath(), "PlayerPrefs_" + Guid.NewGuid().ToString("N") + ".txt");
 
 	public LaunchTests(){
+		serve("7");
+	}
+
+	// the ad server's stand-in on a free port, answering with this banner
+	void serve(string banner){
+		if(ad_server != null){ ad_server.Kill(); }
 		TcpListener free = new TcpListener(IPAddress.Loopback, 0);
 		free.Start();
 		port = ((IPEndPoint)free.LocalEndpoint).Port;
 		free.Stop();
-		ad_server = Process.Start(dotnet("AdServer.dll", port + " 7"));
+		ad_server = Process.Start(dotnet("AdServer.dll", port + " " + banner));
 		ad_server.StandardOutput.ReadLine();
 	}
 
@@ -55,6 +61,10 @@ public class LaunchTests : IDisposable {
 		Assert.Contains(second, line => line.Contains("removeWebview(null, 5)"));
 		Assert.EndsWith("open: SubLayout_2", second.Last());
 		Assert.DoesNotContain(launch(), line => line.Contains("appStartRectangle"));
+		// a reply longer than one read of 256 characters is the banner as a whole
+		string banner = string.Concat(Enumerable.Repeat("1234567890", 30));
+		serve(banner);
+		Assert.Contains(launch(), line => line.Contains("?banner=" + banner + ","));
 	}
 
 	[Fact]

@@ -76,8 +76,9 @@ public class InstantLS {
 		readSize = mSr.Read(css, 0, 256);
 
 		string bannerNumNow	= "0";
+		string str	= string.Empty;
 		while (readSize > 0) {
-			string str = new string(css, 0, readSize);
+			str	+= new string(css, 0, readSize);
 			if (str != string.Empty) {
 				bannerNumNow	= str;
 			}
